@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using System.Xml;
 using LanveTec.ENFramework;
 using LanveTec.ENStandard;
+using QuestionEventArgs = LanveTec.ENStandard.QuestionEventArgs;
 using LanveTec.ENFramework.Client;
 using IronPython.Hosting;
 using IronPython.Runtime;
 using IronPython.Runtime.Exceptions;
-using IronPython.Runtime.Types;
 
 namespace LanveTec.ENPython
 {

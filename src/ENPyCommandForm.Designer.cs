@@ -52,7 +52,6 @@ namespace LanveTec.ENPython
 			// mOKButton
 			// 
 			this.mOKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.mOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.mOKButton.Location = new System.Drawing.Point(399, 438);
 			this.mOKButton.Name = "mOKButton";
 			this.mOKButton.Size = new System.Drawing.Size(80, 25);

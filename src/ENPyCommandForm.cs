@@ -23,22 +23,15 @@ namespace LanveTec.ENPython
 			get { return scripts; }
 		}
 
-		private void frmCollectionConfiguration_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			if (cancelClose)
-			{
-				e.Cancel = true;
-				cancelClose = false;
-			}
-		}
-
 		private void mOKButton_Click(object sender, EventArgs e)
 		{
 			try
 			{
 				scripts[scriptsBox.SelectedIndex] = scriptTextBox.Text;
 
-				cancelClose = false;
+				// The button sets no DialogResult, which would close the dialog before this
+				// handler under Mono.
+				DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)
 			{
@@ -46,11 +39,9 @@ namespace LanveTec.ENPython
 				  (ex.Message.EndsWith(".") ? "" : ".")),
 				  this.Text, MessageBoxButtons.OK,
 				  MessageBoxIcon.Error);
-				cancelClose = true;
 			}
 		}
 
-		bool cancelClose;
 		int currentScriptIndex;
 
 		/// <summary>

@@ -10,7 +10,6 @@ using IronPython.Hosting;
 using IronPython.Modules;
 using IronPython.Runtime;
 using IronPython.Runtime.Exceptions;
-using IronPython.Runtime.Types;
 
 namespace LanveTec.ENPython
 {
@@ -236,8 +235,9 @@ namespace LanveTec.ENPython
 					}
 				} else {
 					// Cancel detaches any handlers the dialog may have bound and reloads the
-					// script and senders from the last saved XML.
+					// script and senders from the last saved XML, into a new module.
 					RemoveEventHandlers();
+					engineModule = null;
 					InitializeMembers(this.ConfigXmlElement);
 				}
 				return false;

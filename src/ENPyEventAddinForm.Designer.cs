@@ -42,6 +42,7 @@ namespace LanveTec.ENPython
 			// mCancelButton
 			// 
 			this.mCancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.mCancelButton.CausesValidation = false;
 			this.mCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.mCancelButton.Location = new System.Drawing.Point(485, 438);
 			this.mCancelButton.Name = "mCancelButton";
@@ -53,7 +54,7 @@ namespace LanveTec.ENPython
 			// mOKButton
 			// 
 			this.mOKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.mOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.mOKButton.CausesValidation = false;
 			this.mOKButton.Location = new System.Drawing.Point(399, 438);
 			this.mOKButton.Name = "mOKButton";
 			this.mOKButton.Size = new System.Drawing.Size(80, 25);

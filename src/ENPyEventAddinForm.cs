@@ -13,11 +13,6 @@ namespace LanveTec.ENPython
 	{
 
 		private LanveTec.Controls.IManagedContainer mContainer;
-		/// <summary>
-		/// Set when validation on OK fails, so the FormClosing that follows is cancelled once and
-		/// the dialog stays open.
-		/// </summary>
-		private bool cancelClose = false;
 
 		/// <summary>
 		/// Constructor.
@@ -28,7 +23,6 @@ namespace LanveTec.ENPython
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.FormClosing += new FormClosingEventHandler(this.frmCollectionConfiguration_FormClosing);
 		}
 
 		/// <summary>
@@ -46,25 +40,16 @@ namespace LanveTec.ENPython
 			}
 		}
 
-		private void frmCollectionConfiguration_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			if (cancelClose) {
-				e.Cancel = true;
-				// Reset right away so a later Cancel or close is not blocked as well.
-				this.cancelClose = false;
-			}
-		}
-
 		private void mOKButton_Click(object sender, EventArgs e)
 		{
 			try {
 				// Any exception from saving the edited controls is shown to the user and keeps the
-				// dialog open instead of returning OK.
+				// dialog open instead of returning OK; the button itself sets no DialogResult, which
+				// would close the dialog before this check under Mono.
 				this.mContainerObjectCtl.CheckSaveChanges();
-				this.cancelClose = false;
+				this.DialogResult = DialogResult.OK;
 			} catch (Exception exception) {
 				MessageBox.Show(String.Format("Sorry, {0}", exception.Message + (exception.Message.EndsWith(".") ? "" : ".")), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				this.cancelClose = true;
 			}
 		}
 	}

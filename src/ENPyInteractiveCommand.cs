@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using LanveTec.ENFramework;
 using LanveTec.ENFramework.Client;
 using LanveTec.ENStandard;
+using QuestionEventArgs = LanveTec.ENStandard.QuestionEventArgs;
 
 namespace LanveTec.ENPython
 {
