@@ -48,6 +48,16 @@ namespace LanveTec.ENPython
 			return false;
 		}
 
+		/// <summary>
+		/// The display name is the last dotted segment of the class name, for example
+		/// "A.B.Form" gives "Form". A name without dots is used whole.
+		/// </summary>
+		internal static string SenderName(string className)
+		{
+			string[] s = className.Split(new char[] { '.' });
+			return s[s.Length - 1];
+		}
+
 		#region IManagedCollection Members
 
 		IManagedObject IManagedCollection.Add()
@@ -67,10 +77,7 @@ namespace LanveTec.ENPython
 					sender.AssemblyName = form.AssemblyName;
 					sender.ClassName = form.ClassName;
 
-					// The display name is the last dotted segment of the class name, for example
-					// "A.B.Form" gives "Form". A name without dots is used whole.
-					string[] s = sender.ClassName.Split(new char[] { '.' });
-					sender.Name = s[s.Length - 1];
+					sender.Name = SenderName(sender.ClassName);
 
 					base.Add(sender);
 					return sender;

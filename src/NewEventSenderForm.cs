@@ -41,10 +41,9 @@ namespace LanveTec.ENPython
 				if (eventSender.SenderType == null) {
 					throw new ArgumentException(String.Format("the class \"{0}\" is not found in the assembly \"{1}\"", this.ClassName, this.AssemblyName));
 				}
-				// The sender is named after the last dotted segment of its class.
-				string[] s = this.ClassName.Split(new char[] { '.' });
-				if (mEventAddin.EventSenders.ContainsName(s[s.Length - 1])) {
-					throw new ArgumentException(String.Format("there is an event sender named \"{0}\" already", s[s.Length - 1]));
+				string name = ENPyEventSenders.SenderName(this.ClassName);
+				if (mEventAddin.EventSenders.ContainsName(name)) {
+					throw new ArgumentException(String.Format("there is an event sender named \"{0}\" already", name));
 				}
 				this.DialogResult = DialogResult.OK;
 			} catch (Exception exception) {
