@@ -178,6 +178,15 @@ namespace LanveTec.ENPython
 			LoadMenusScript = GetConfigScript((XmlElement)contents.SelectSingleNode("loadMenusScript"));
 			MenuClickedScript = GetConfigScript((XmlElement)contents.SelectSingleNode("menuClickedScript"));
 			ClickedScript = GetConfigScript((XmlElement)contents.SelectSingleNode("clickedScript"));
+			// The module and every delegate were compiled from the old scripts, so they are dropped
+			// and rebuilt from the new ones on the next event.
+			engineModule = null;
+			getIsEnabledDelegate = null;
+			getIsVisibleDelegate = null;
+			getStyleDelegate = null;
+			loadMenusDelegate = null;
+			menuClickedDelegate = null;
+			clickedDelegate = null;
 		}
 
 		/// <summary>

@@ -18,6 +18,8 @@ namespace LanveTec.ENPython
 
 		internal ENPyEventHandlers(ENPyEventSender eventSender, XmlNodeList nodes)
 		{
+			this.eventSender = eventSender;
+
 			foreach (XmlElement node in nodes)
 			{
 				ENPyEventHandler item = new ENPyEventHandler(eventSender, node);

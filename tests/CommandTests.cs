@@ -86,6 +86,16 @@ namespace LanveTec.ENPython.Tests
 		}
 
 		[Fact]
+		public void UpdatedConfigurationRunsTheNewScripts()
+		{
+			ENPyCommand command = Command("word = 'old'", "", "sender.Text = word");
+			((IENCommand)command).Clicked(notes, new ToolClickedEventArgs());
+			command.UpdateConfiguration(Command("word = 'new'", "", "sender.Text = word + '!'").ConfigXmlElement);
+			((IENCommand)command).Clicked(notes, new ToolClickedEventArgs());
+			Assert.Equal("new!", notes.Text);
+		}
+
+		[Fact]
 		public void DialogReturnsFalseWithoutChangeAndCancelKeepsTheStoredScripts()
 		{
 			ENPyCommand command = Command(Initialize, "", "sender.Text = 'stored'");
