@@ -260,13 +260,13 @@ namespace LanveTec.ENPython
 		#region IManagedContainer Members
 
 		/// <summary>
-		/// operations
+		/// GetManagedLists
 		/// </summary>
 		IEnumerable<IManagedCollection> IManagedContainer.GetManagedLists()
 		{
-			List<IManagedCollection> operations = new List<IManagedCollection>();
-			operations.Add(EventSenders);
-			return operations;
+			List<IManagedCollection> lists = new List<IManagedCollection>();
+			lists.Add(EventSenders);
+			return lists;
 		}
 
 		#endregion

@@ -105,10 +105,10 @@ namespace LanveTec.ENPython
 					// error is reported with its line and column.
 					if (ex.InnerException is PythonSyntaxErrorException)
 					{
-						PythonSyntaxErrorException pysex = (PythonSyntaxErrorException)ex.InnerException;
+						PythonSyntaxErrorException syntaxException = (PythonSyntaxErrorException)ex.InnerException;
 						Exception error = FrameworkException.Propagate(
-							String.Format("line {0}, column {1}: {2}", pysex.Line, pysex.Column, pysex.Message),
-							pysex);
+							String.Format("line {0}, column {1}: {2}", syntaxException.Line, syntaxException.Column, syntaxException.Message),
+							syntaxException);
 
 						// Under an ENCConnection the original exception is rethrown to the caller.
 						// Otherwise it is only reported, and the event stays unbound.

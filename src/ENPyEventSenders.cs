@@ -54,8 +54,8 @@ namespace LanveTec.ENPython
 		/// </summary>
 		internal static string SenderName(string className)
 		{
-			string[] s = className.Split(new char[] { '.' });
-			return s[s.Length - 1];
+			string[] segments = className.Split(new char[] { '.' });
+			return segments[segments.Length - 1];
 		}
 
 		#region IManagedCollection Members

@@ -44,11 +44,11 @@ namespace LanveTec.ENPython
 			{
                 ENPyEventAddin.Engine.Execute(scriptTextBox.Text, engineModule);
 			}
-            catch (PythonSyntaxErrorException pyex)
+            catch (PythonSyntaxErrorException syntaxException)
             {
                 // Syntax errors are reported with their line and column. All other errors go to
                 // the general report.
-                ENFramework.ErrorReport.Show(pyex, String.Format("syntax error on line {0}, column {1}", pyex.Line.ToString(), pyex.Column.ToString()), this.Text, System.Windows.Forms.MessageBoxButtons.OK, host.Connection);
+                ENFramework.ErrorReport.Show(syntaxException, String.Format("syntax error on line {0}, column {1}", syntaxException.Line.ToString(), syntaxException.Column.ToString()), this.Text, System.Windows.Forms.MessageBoxButtons.OK, host.Connection);
             }
 			catch (Exception ex)
 			{
