@@ -59,9 +59,7 @@ namespace LanveTec.ENPython
 					// Handlers are detached first so none keeps firing into the old module, then
 					// rebound after the module is dropped so they resolve against the new script.
 					RemoveEventHandlers();
-					if (engineModule != null) {
-						engineModule = null;
-					}
+					engineModule = null;
 					UpdateEventHandlers();
 					Saved = false;
 				}

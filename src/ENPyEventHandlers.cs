@@ -22,8 +22,7 @@ namespace LanveTec.ENPython
 
 			foreach (XmlElement node in nodes)
 			{
-				ENPyEventHandler item = new ENPyEventHandler(eventSender, node);
-				base.Add(item);
+				base.Add(new ENPyEventHandler(eventSender, node));
 			}
 		}
 
